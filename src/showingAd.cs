@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class showingAd : MonoBehaviour {
+    /// <summary>
+    /// This is static, so later loads of this scene skip the ad and enable the splash after one
+    /// second.
+    /// </summary>
+    public static bool isAdShow = false;
+    void Awake(){
+        if (!isAdShow)
+        {
+            AdMob.requestInterstital(UtilityClass.android_Interstitial_ID, UtilityClass.IOS_Interstitial_ID);
+            InvokeRepeating("ShowIngAdmob",1,0.5f);
+            // If no ad shows within 6 seconds, polling stops and the splash starts anyway.
+            Invoke("NN",6);
+        }
+        else Invoke("NN",1);
+    }
+    void NN()
+    {
+       CancelInvoke("ShowIngAdmob");
+       isAdShow = true;
+        GetComponent<SplashScript>().enabled = true;
+    }
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    void ShowIngAdmob()
+    {
+        if (AdMob.isInterstitalReady())
+        {
+            AdMob.displayInterstital();
+            CancelInvoke("ShowIngAdmob");
+            CancelInvoke("NN");
+            Invoke("NN", 2);
+            isAdShow = true;
+        }
+        else AdMob.requestInterstital(UtilityClass.android_Interstitial_ID, UtilityClass.IOS_Interstitial_ID);
+    }
+}
