@@ -209,6 +209,7 @@ public class ScoreScript : MonoBehaviour
 	{
 		print ("You Win");
         PlayerPrefs.SetInt("CurrenSceneNumber",Application.loadedLevel);
+		UnlockNextLevel();
 		Invoke("MissionCompletedMethod",1);
 
 	}
