@@ -110,7 +110,7 @@ namespace UnityEngine {
 		static readonly System.Random random = new System.Random();
 
 		// The int form excludes its max; the float form includes both ends.
-		public static int Range (int min, int max) { return max <= min ? min : random.Next(min, max); }
+		public static int Range (int min, int max) { return random.Next(min, max); }
 		public static float Range (float min, float max) { return min + (float)random.NextDouble() * (max - min); }
 	}
 }
