@@ -15,6 +15,13 @@ public class GunHanddle : MonoBehaviour {
 		normalFieldOfView = Camera.main.fieldOfView;
 	}
 
+	// The view follows the active gun: zoomed while its scope is on, normal otherwise, as when
+	// a pause turns the scopes off or a switch brings out another gun.
+	void Update () {
+		Gun gun = GetComponentInChildren<Gun>();
+		Camera.main.fieldOfView = gun != null && gun.Zooming ? normalFieldOfView / zoom : normalFieldOfView;
+	}
+
 	// The bullet leaves the main camera along its view, so it hits what is under the crosshair.
 	public void Shoot () {
 		Gun.isFired = true;
@@ -25,11 +32,11 @@ public class GunHanddle : MonoBehaviour {
 		bullet.AddComponent<AS_Bullet>();
 	}
 
+	// Only the gun after the first active one stays active.
 	public void SwitchGun () {
 		for (int i = 0; i < guns.Length; i++) {
 			if (guns[i].activeSelf) {
-				guns[i].SetActive(false);
-				guns[(i + 1) % guns.Length].SetActive(true);
+				for (int j = 0; j < guns.Length; j++) guns[j].SetActive(j == (i + 1) % guns.Length);
 				return;
 			}
 		}
@@ -40,13 +47,11 @@ public class GunHanddle : MonoBehaviour {
 		Gun gun = GetComponentInChildren<Gun>();
 		gun.Zooming = !gun.Zooming;
 		zoom = 2;
-		Camera.main.fieldOfView = gun.Zooming ? normalFieldOfView / zoom : normalFieldOfView;
 	}
 
 	// Each step doubles the zoom: 4x, 8x, 16x.
 	public void ZoomAdjust (int steps) {
 		zoom *= Mathf.Pow(2, steps);
-		Camera.main.fieldOfView = normalFieldOfView / zoom;
 	}
 
 	public void ZoomInitializer () {

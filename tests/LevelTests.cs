@@ -127,26 +127,33 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void Zoom_Steps2To16x_AndTheFifthPressEndsIt () {
+	public void Zoom_Steps2To16x_AndTheFifthPressOrAPauseEndsIt () {
 		LevelHandler level = Level();
 		level.StartMission();
 		Gun gun = level.myAllWeapons[0].GetComponent<Gun>();
 		foreach (float times in new[] { 2f, 4, 8, 16 }) {
 			level.Zoom(level.zoom_Text);
+			SceneHost.Frame(0.02f);
 			Assert.Equal(times + "x", level.zoom_Text.text);
 			Assert.True(gun.Zooming);
 			Assert.Equal(60 / times, Camera.main.fieldOfView, 3);
 		}
 		level.Zoom(level.zoom_Text);
+		SceneHost.Frame(0.02f);
 		Assert.Equal("", level.zoom_Text.text);
 		Assert.False(gun.Zooming);
 		Assert.Equal(60, Camera.main.fieldOfView);
 		level.Zoom(level.zoom_Text);
+		SceneHost.Frame(0.02f);
 		Assert.Equal(30, Camera.main.fieldOfView, 3);
+		level.Pause();
+		level.Resume();
+		SceneHost.Frame(0.02f);
+		Assert.Equal(60, Camera.main.fieldOfView);
 	}
 
 	[Fact]
-	public void SwitchGun_ActivatesTheNextWeapon () {
+	public void SwitchGun_LeavesOnlyTheNextWeaponActive () {
 		LevelHandler level = Level();
 		level.SwitchGunMethod();
 		Assert.False(level.myAllWeapons[0].activeSelf);
@@ -154,6 +161,12 @@ public class LevelTests : GameTest {
 		level.SwitchGunMethod();
 		Assert.True(level.myAllWeapons[0].activeSelf);
 		Assert.False(level.myAllWeapons[1].activeSelf);
+		GameObject third = Scenes.Add<Gun>("Pistol", level.gunView).gameObject;
+		level.myAllWeapons = level.player.GetComponent<GunHanddle>().guns = new[] { level.myAllWeapons[0], level.myAllWeapons[1], third };
+		level.Pause();
+		level.Resume();
+		level.SwitchGunMethod();
+		Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(level.myAllWeapons, w => w.activeSelf));
 	}
 
 	[Fact]
