@@ -5,7 +5,8 @@
 //   <slider> <value>               moves a slider and calls the method wired to it
 //   key <KeyCode>                  presses a key for one frame
 //   wait <seconds>                 runs that many seconds of frames
-// Each line is followed by one frame. It ends at the end of the input or at Application.Quit.
+// Each line is followed by one frame; a scene that loads runs its first frame, and so its scripts'
+// Start, before the next line. It ends at the end of the input or at Application.Quit.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -16,13 +17,15 @@ using UnityEngine.UI;
 
 public static class Program {
 
+	static bool loaded;
+
 	public static void Main () {
 		Application.bundleIdentifier = UtilityClass.Android_PackagName;
-		SceneHost.Loaded += index => Console.WriteLine("Scene " + index);
+		SceneHost.Loaded += index => { Console.WriteLine("Scene " + index); loaded = true; };
 		Scenes.Register();
 		SceneHost.Load(0);
 		string line;
-		while (!SceneHost.quit && (line = Console.ReadLine()) != null) {
+		while (Started() && (line = Console.ReadLine()) != null) {
 			string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) continue;
 			if (words[0] == "wait") SceneHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
@@ -30,6 +33,12 @@ public static class Program {
 			else Command(words[0], words.Length > 1 ? words[1] : null, words.Length > 2 ? words[2] : null);
 			if (!SceneHost.quit) SceneHost.Frame(0.02f);
 		}
+	}
+
+	// Runs the first frame of a scene that has just loaded; false once the game has quit.
+	static bool Started () {
+		while (loaded && !SceneHost.quit) { loaded = false; SceneHost.Frame(0.02f); }
+		return !SceneHost.quit;
 	}
 
 	static void Command (string name, string method, string argument) {
@@ -44,7 +53,7 @@ public static class Program {
 	}
 
 	// An argument is a number, or the name of an object, passed as that GameObject or as its
-	// component of the parameter's type.
+	// component of the parameter's type; an argument that names no active object skips the call.
 	static void Call (GameObject target, string method, string argument) {
 		bool called = false;
 		foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>()) {
@@ -53,7 +62,8 @@ public static class Program {
 			object[] args = info.GetParameters().Select(p =>
 				typeof(IConvertible).IsAssignableFrom(p.ParameterType) ? Convert.ChangeType(argument, p.ParameterType, CultureInfo.InvariantCulture)
 				: p.ParameterType == typeof(GameObject) ? GameObject.Find(argument)
-				: (object)GameObject.Find(argument).GetComponents<Component>().FirstOrDefault(p.ParameterType.IsInstanceOfType)).ToArray();
+				: (object)GameObject.Find(argument)?.GetComponents<Component>().FirstOrDefault(p.ParameterType.IsInstanceOfType)).ToArray();
+			if (args.Contains(null)) { Console.WriteLine("No active object named " + argument); return; }
 			info.Invoke(script, BindingFlags.DoNotWrapExceptions, null, args, null);
 			called = true;
 		}
