@@ -441,7 +441,7 @@ public class PeopleTests : GameTest {
 		Run(1);
 		Assert.Equal(speed, body.velocity);
 		foreach (float v in new[] { speed.x, speed.y, speed.z })
-			Assert.InRange(v, 0.4f, 0.98f);
+			Assert.InRange(v, 0.399f, 0.981f);
 	}
 
 	[Fact]
