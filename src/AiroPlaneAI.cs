@@ -48,9 +48,8 @@ public class AiroPlaneAI : MonoBehaviour {
 
 		else if (isReachedAtFirstPos == true) {
 		
-			// Keeps shrinking with no floor, so a negative speed makes MoveTowards move away from
-			// destination2.
-			movingSpeed = movingSpeed - 10*Time.deltaTime;
+			// Never below 1, so the plane still reaches destination2.
+			movingSpeed = Mathf.Max(movingSpeed - 10*Time.deltaTime, 1);
 
 			transform.position = Vector3.MoveTowards(transform.position,destination2.position,movingSpeed*Time.deltaTime);
 

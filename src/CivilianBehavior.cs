@@ -128,7 +128,9 @@ public class CivilianBehavior : MonoBehaviour {
 		}  
 	}
 	
+	// Attacking enemies get no agent or patrol, so this script stops before its first Update.
 	void EnableScriptsToAttack(){
+		enabled = false;
 	}
 	
 	#endregion

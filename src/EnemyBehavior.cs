@@ -36,7 +36,7 @@ public class EnemyBehavior : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// Attacking enemies get no agent or animator here, so Update would hit a null agent.
+		// Attacking enemies hand over to their attack script at once, with no patrol.
 		if (enemy_Type == EnemyType.AttackingEnemy) {
 
 			EnableScriptsToAttack();
@@ -154,6 +154,8 @@ public class EnemyBehavior : MonoBehaviour {
 
 	void EnableScriptsToAttack(){
 
+		(GetComponent(scriptToEnable) as MonoBehaviour).enabled = true;
+		(GetComponent(thisScript) as MonoBehaviour).enabled = false;
 	}
 	
 }

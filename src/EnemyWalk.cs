@@ -126,7 +126,9 @@ public class EnemyWalk : MonoBehaviour {
         }
 	}
 	
+	// Attacking enemies get no agent or patrol, so this script stops before its first Update.
 	void EnableScriptsToAttack(){
+		enabled = false;
 	}
 	
 	#endregion

@@ -146,7 +146,9 @@ public class Target_female_behavior : MonoBehaviour {
 		}  
 	}
 	
+	// Attacking enemies get no agent or patrol, so this script stops before its first Update.
 	void EnableScriptsToAttack(){
+		enabled = false;
 	}
 	
 	#endregion

@@ -149,6 +149,27 @@ public class PeopleTests : GameTest {
 	}
 
 	[Fact]
+	public void Walkers_OfTheAttackingType_LeaveItToTheirAttackScript () {
+		Walker<Target_female_behavior>(w => w.enemy_Type = Target_female_behavior.EnemyType.AttackingEnemy);
+		Run(0.1f);
+		Walker<EnemyWalk>(w => w.enemy_Type = EnemyWalk.EnemyType.AttackingEnemy);
+		Run(0.1f);
+		Walker<CivilianBehavior>(w => w.enemy_Type = CivilianBehavior.EnemyType.AttackingEnemy);
+		Run(0.1f);
+		Assert.True(GameObject.Find("Walker"));
+		EnemyBehavior enemy = Walker<EnemyBehavior>(w => {
+			w.enemy_Type = EnemyBehavior.EnemyType.AttackingEnemy;
+			w.scriptToEnable = "NoOpBehaviour";
+			w.thisScript = "EnemyBehavior";
+			w.gameObject.AddComponent<NoOpBehaviour>().enabled = false;
+		});
+		Run(0.1f);
+		Assert.True(enemy.GetComponent<NoOpBehaviour>().enabled);
+		Assert.False(enemy.enabled);
+		Assert.False(Score.isMissionFailed);
+	}
+
+	[Fact]
 	public void Boss_MeetsAtItsPoint_ThenChargesAfterAShot () {
 		BossAI boss = Walker<BossAI>(b => {
 			b.speed = 1;
@@ -236,6 +257,16 @@ public class PeopleTests : GameTest {
 		Assert.InRange(plane.transform.position.z, 19, 20);
 		Assert.True(plane.GetComponent<NoOpBehaviour>().enabled);
 		Assert.False(plane.enabled);
+		plane = Walker<AiroPlaneAI>(a => {
+			a.movingSpeed = 20;
+			a.destination1 = At("D1", 0, 0, 10).transform;
+			a.destination2 = At("D2", 0, 0, 16).transform;
+			a.scriptToEnable = "NoOpBehaviour";
+			a.thisScript = "AiroPlaneAI";
+			a.gameObject.AddComponent<NoOpBehaviour>().enabled = false;
+		});
+		Run(3);
+		Assert.True(plane.GetComponent<NoOpBehaviour>().enabled);
 	}
 
 	[Fact]

@@ -104,6 +104,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Pow (float f, float p) { return (float)Math.Pow(f, p); }
+		public static float Max (float a, float b) { return Math.Max(a, b); }
 	}
 
 	public static class Random {
