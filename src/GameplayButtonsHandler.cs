@@ -189,8 +189,8 @@ public class GamePlayButtonsHandler : MonoBehaviour
 
     void RandomSceneCall()
     {
-        // The int overload excludes the max, giving levels 1..8.
-        int lvlNumber = Random.Range(1,9);
+        // The int overload excludes the max, giving levels 2..9.
+        int lvlNumber = Random.Range(2,10);
         PlayerPrefs.SetInt("SelectedLevel", lvlNumber);
 
         if (lvlNumber == 2)

@@ -38,7 +38,7 @@ public class Hit_body_withOutNavmesh : AS_BulletHiter
 
 
 
-		// Hitting the right tag raises the kill count; any other person fails the mission.
+		// Hitting the right tag raises the kill count; any other living person fails the mission.
 		if (rootObj.transform.tag == scoreObj.TargetTag) {
 		
 			scoreObj.totalNumberOfKilled +=1;
@@ -49,7 +49,7 @@ public class Hit_body_withOutNavmesh : AS_BulletHiter
 		}
 
 
-		else{
+		else if (rootObj.transform.tag != "Untagged"){
 		
 			scoreObj.isMissionFailed = true ;
 		

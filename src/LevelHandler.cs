@@ -275,9 +275,8 @@ public class LevelHandler : MonoBehaviour {
 
     void RandomSceneCall()
     {
-        // Gives 1 to 8; a roll of 1 stores level 1 but loads no scene, and the case for 9 can
-        // never occur.
-        int random_sceneNumber = Random.Range(1, 9);
+        // Gives 2 to 9, one case each below.
+        int random_sceneNumber = Random.Range(2, 10);
         PlayerPrefs.SetInt("SelectedLevel", random_sceneNumber);
 
         if(random_sceneNumber==2)

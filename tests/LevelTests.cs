@@ -88,12 +88,14 @@ public class LevelTests : GameTest {
 
 	[Fact]
 	public void NextChapter_LevelTenGoesToARandomLevel () {
-		Level(10).NextChapterMethod();
-		SceneHost.Frame(0.02f);
-		int[] sceneOfLevel = { 0, 2, 2, 3, 4, 4, 5, 5, 2 };
-		int next = PlayerPrefs.GetInt("SelectedLevel");
-		Assert.InRange(next, 1, 8);
-		Assert.Equal(sceneOfLevel[next], Application.loadedLevel);
+		int[] sceneOfLevel = { 0, 0, 2, 3, 4, 4, 5, 5, 2, 3 };
+		for (int i = 0; i < 64; i++) {
+			Level(10).NextChapterMethod();
+			SceneHost.Frame(0.02f);
+			int next = PlayerPrefs.GetInt("SelectedLevel");
+			Assert.InRange(next, 2, 9);
+			Assert.Equal(sceneOfLevel[next], Application.loadedLevel);
+		}
 	}
 
 	[Fact]
@@ -109,7 +111,10 @@ public class LevelTests : GameTest {
 		Assert.Equal("Untagged", target.tag);
 		Assert.True(target.GetComponent<Animator>().GetBool("death1"));
 		Assert.Equal("20m", level.distance_Enemy.text);
-		Run(4.9f);
+		level.Fire();
+		SceneHost.Frame(0.02f);
+		Assert.False(Score.isMissionFailed);
+		Run(4.88f);
 		Assert.True(target);
 		Run(0.2f);
 		Assert.False(target);
@@ -265,6 +270,20 @@ public class LevelTests : GameTest {
 		Assert.Equal(7, Application.loadedLevel);
 		Run(0.3f);
 		Assert.Equal(scene, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void ResultsNext_AfterLevelTenLoadsARandomLevel () {
+		int[] sceneOfLevel = { 0, 0, 2, 3, 4, 4, 5, 5, 2, 3 };
+		for (int i = 0; i < 64; i++) {
+			PlayerPrefs.SetInt("SelectedLevel", 10);
+			SceneHost.Load(7);
+			Find<GamePlayButtonsHandler>("btnNext").fun_NextChapterMethod();
+			SceneHost.Frame(0.02f);
+			int next = PlayerPrefs.GetInt("SelectedLevel");
+			Assert.InRange(next, 2, 9);
+			Assert.Equal(sceneOfLevel[next], Application.loadedLevel);
+		}
 	}
 
 	[Fact]
