@@ -86,7 +86,7 @@ public class MenuHandler : MonoBehaviour {
             {
                 // Waits until an ad is ready, and shows it at the same moment the exit dialog
                 // opens.
-                StartCoroutine(ShowUnityAd());
+                StartCoroutine("ShowUnityAd");
                 MainMenuButtonPanel.SetActive(false);
                 ExitDialogPanel.SetActive(true);
             }
@@ -119,7 +119,7 @@ public class MenuHandler : MonoBehaviour {
     public void Exit()
     {
         soundObj.PlayButtonClickSound();
-        StartCoroutine(ShowUnityAd());
+        StartCoroutine("ShowUnityAd");
         MainMenuButtonPanel.SetActive(false);
         ExitDialogPanel.SetActive(true);
     }
@@ -199,6 +199,7 @@ public class MenuHandler : MonoBehaviour {
         soundObj.PlayButtonClickSound();
 		MainMenuButtonPanel.SetActive(true);
 		ExitDialogPanel.SetActive(false);
+		StopCoroutine("ShowUnityAd");
 	}
 
 	#endregion
