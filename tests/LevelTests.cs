@@ -86,16 +86,21 @@ public class LevelTests : GameTest {
 		Assert.Equal(5, PlayerPrefs.GetInt("SelectedLevel"));
 	}
 
-	[Fact]
-	public void NextChapter_LevelTenGoesToARandomLevel () {
+	// Level 10's next chapter, 64 times: each roll saves a level of 2..9 and loads its scene.
+	static void GoesToRandomLevels (System.Action nextChapter) {
 		int[] sceneOfLevel = { 0, 0, 2, 3, 4, 4, 5, 5, 2, 3 };
 		for (int i = 0; i < 64; i++) {
-			Level(10).NextChapterMethod();
+			nextChapter();
 			SceneHost.Frame(0.02f);
 			int next = PlayerPrefs.GetInt("SelectedLevel");
 			Assert.InRange(next, 2, 9);
 			Assert.Equal(sceneOfLevel[next], Application.loadedLevel);
 		}
+	}
+
+	[Fact]
+	public void NextChapter_LevelTenGoesToARandomLevel () {
+		GoesToRandomLevels(() => Level(10).NextChapterMethod());
 	}
 
 	[Fact]
@@ -274,16 +279,11 @@ public class LevelTests : GameTest {
 
 	[Fact]
 	public void ResultsNext_AfterLevelTenLoadsARandomLevel () {
-		int[] sceneOfLevel = { 0, 0, 2, 3, 4, 4, 5, 5, 2, 3 };
-		for (int i = 0; i < 64; i++) {
+		GoesToRandomLevels(() => {
 			PlayerPrefs.SetInt("SelectedLevel", 10);
 			SceneHost.Load(7);
 			Find<GamePlayButtonsHandler>("btnNext").fun_NextChapterMethod();
-			SceneHost.Frame(0.02f);
-			int next = PlayerPrefs.GetInt("SelectedLevel");
-			Assert.InRange(next, 2, 9);
-			Assert.Equal(sceneOfLevel[next], Application.loadedLevel);
-		}
+		});
 	}
 
 	[Fact]

@@ -240,31 +240,29 @@ public class PeopleTests : GameTest {
 		Assert.InRange(follower.transform.position.z, 8, 8.2f);
 	}
 
-	[Fact]
-	public void Plane_FliesTwoLegs_ThenHandsOver () {
-		AiroPlaneAI plane = Walker<AiroPlaneAI>(a => {
-			a.movingSpeed = 40;
+	// A plane with its first destination 10 ahead and its second at z, handing over to NoOpBehaviour.
+	static AiroPlaneAI Plane (float speed, float z, float timeToWait) {
+		return Walker<AiroPlaneAI>(a => {
+			a.movingSpeed = speed;
 			a.destination1 = At("D1", 0, 0, 10).transform;
-			a.destination2 = At("D2", 0, 0, 20).transform;
-			a.timeToWait = 0.5f;
+			a.destination2 = At("D2", 0, 0, z).transform;
+			a.timeToWait = timeToWait;
 			a.scriptToEnable = "NoOpBehaviour";
 			a.thisScript = "AiroPlaneAI";
 			a.gameObject.AddComponent<NoOpBehaviour>().enabled = false;
 		});
+	}
+
+	[Fact]
+	public void Plane_FliesTwoLegs_ThenHandsOver () {
+		AiroPlaneAI plane = Plane(40, 20, 0.5f);
 		Run(0.3f);
 		Assert.InRange(plane.movingSpeed, 18, 20);
 		Run(1.5f);
 		Assert.InRange(plane.transform.position.z, 19, 20);
 		Assert.True(plane.GetComponent<NoOpBehaviour>().enabled);
 		Assert.False(plane.enabled);
-		plane = Walker<AiroPlaneAI>(a => {
-			a.movingSpeed = 20;
-			a.destination1 = At("D1", 0, 0, 10).transform;
-			a.destination2 = At("D2", 0, 0, 16).transform;
-			a.scriptToEnable = "NoOpBehaviour";
-			a.thisScript = "AiroPlaneAI";
-			a.gameObject.AddComponent<NoOpBehaviour>().enabled = false;
-		});
+		plane = Plane(20, 16, 0);
 		Run(3);
 		Assert.True(plane.GetComponent<NoOpBehaviour>().enabled);
 	}
