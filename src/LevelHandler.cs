@@ -87,9 +87,9 @@ public class LevelHandler : MonoBehaviour {
 
     void Light_Adjesting()
     {
-        lungShotMode_amibientLight = new Color32((byte)39, (byte)99, (byte)84, (byte)255);
-        nightMode_amibientLight = new Color32((byte)44,(byte)39,(byte)39,(byte)255);
-        normal_amibientLight = new Color32((byte)255,(byte)255,(byte)255,(byte)255);
+        lungShotMode_amibientLight = new Color32(39, 99, 84, 255);
+        nightMode_amibientLight = new Color32(44,39,39,255);
+        normal_amibientLight = new Color32(255,255,255,255);
 
         if (modeType == ModesName.LungShotMode)
         {

@@ -154,7 +154,7 @@ public class ScoreScript : MonoBehaviour
 	void GameStatusChecker()
 	{
 		
-		GameObject[] allEnemis = GameObject.FindGameObjectsWithTag(TargetTag) as GameObject[];
+		GameObject[] allEnemis = GameObject.FindGameObjectsWithTag(TargetTag);
 		int enemisLeft = allEnemis.Length;
 		print ("Need to Kill"+needToKill);
 		// needToKill defaults to 1, so one kill wins unless the inspector sets it higher.
@@ -307,7 +307,7 @@ public class ScoreScript : MonoBehaviour
 	/************************** For Levle 2 ************************************/
 	void GameStatusCheckerLvl2()
 	{
-		GameObject[] allEnemis = GameObject.FindGameObjectsWithTag(TargetTag) as GameObject[];
+		GameObject[] allEnemis = GameObject.FindGameObjectsWithTag(TargetTag);
 		int enemisLeft = allEnemis.Length;
 		
 		// Level 2 needs both the kill target and an active police car. If no tagged targets remain
