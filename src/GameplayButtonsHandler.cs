@@ -114,9 +114,7 @@ public class GamePlayButtonsHandler : MonoBehaviour
 
 
         // Reads the key spelled "CurrenSceneNumber". If it was never set, GetInt returns 0.
-        int current_levelNumber = PlayerPrefs.GetInt("CurrenSceneNumber");
-       
-        Application.LoadLevel(current_levelNumber);
+        Application.LoadLevel(PlayerPrefs.GetInt("CurrenSceneNumber"));
     }
     public void fun_NextChapterMethod()
     {
@@ -144,8 +142,7 @@ public class GamePlayButtonsHandler : MonoBehaviour
                 else
                 {
                     print("Next Scene");
-                    int current_levelNumber = PlayerPrefs.GetInt("CurrenSceneNumber");
-                    Application.LoadLevel(current_levelNumber + 1);
+                    Application.LoadLevel(PlayerPrefs.GetInt("CurrenSceneNumber") + 1);
                 }
                 // For levels 4 and 6 this save happens before LoadLevelNow runs. The reloaded
                 // scene therefore sees the next level: 4 becomes 5, so ScriptEnabler picks
@@ -162,8 +159,7 @@ public class GamePlayButtonsHandler : MonoBehaviour
     }
     void LoadLevelNow()
     {
-         int current_levelNumber = PlayerPrefs.GetInt("CurrenSceneNumber");
-                    Application.LoadLevel(current_levelNumber );
+        Application.LoadLevel(PlayerPrefs.GetInt("CurrenSceneNumber"));
     }
   
 

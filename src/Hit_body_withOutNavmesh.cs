@@ -61,11 +61,7 @@ public class Hit_body_withOutNavmesh : AS_BulletHiter
 		anim.SetTrigger("death1");
 
 		// Shown in whole metres, truncated; 152.8 shows as 152m.
-		float yy = Vector3.Distance(transform.position, my_player.transform.position);
-		
-		int xx = (int)yy;
-		
-		distance.text = xx.ToString()+"m";
+		distance.text = ((int)Vector3.Distance(transform.position, my_player.transform.position)).ToString()+"m";
 
 		// Body stays five seconds so the death animation can play.
 		Destroy (rootObj,5);

@@ -375,8 +375,7 @@ public class LevelHandler : MonoBehaviour {
         zoomingClicked++;
         zoomingClicked %= 5;
         print("Zoom" + zoomingClicked);
-        float zo = Mathf.Pow(2, zoomingClicked);
-        textBar.text = zo + "x";
+        textBar.text = Mathf.Pow(2, zoomingClicked) + "x";
 
         // The first press turns the zoom on; later presses step the zoom in by one, and the fifth
         // press switches it off and resets it.

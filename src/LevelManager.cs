@@ -8,8 +8,7 @@ public class LevelManager : MonoBehaviour
 	// Use this for initialization
 	void Start () {
         // Exactly one of the two panels is activated, chosen by the saved MissionComplete flag.
-        bool value = PlayerPrefsHandler.GetBool("MissionComplete");
-        if (value)
+        if (PlayerPrefsHandler.GetBool("MissionComplete"))
         {
             MissionCompletePanel.SetActive(true);
         }

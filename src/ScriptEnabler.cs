@@ -37,8 +37,7 @@ public class ScriptEnabler : MonoBehaviour
         EnableAppropriateScript(selectedLevelNo);
 
         // An unsaved SoundValue defaults to 1, which is full volume.
-        float x = PlayerPrefs.GetFloat("SoundValue", 1);
-        AudioListener.volume = x;
+        AudioListener.volume = PlayerPrefs.GetFloat("SoundValue", 1);
     }
     void EnableAppropriateScript(int lvlNumber)
     {

@@ -24,7 +24,7 @@ public class Spawn : MonoBehaviour {
     private void CarGene()
     {
 
-        GameObject myCars = Instantiate(CarPrefabs[UnityEngine.Random.Range(0, CarPrefabs.Length - 0)], transform.position, transform.rotation);
+        GameObject myCars = Instantiate(CarPrefabs[UnityEngine.Random.Range(0, CarPrefabs.Length)], transform.position, transform.rotation);
 
         myCars.GetComponent<AnimalController>().runSpeed = UnityEngine.Random.Range(min_speedVal, max_speed_val);
    

@@ -54,9 +54,7 @@ public class SplashScript : MonoBehaviour
         while (!async.isDone)
         {
             // Progress runs from 0 to 1 and is shown as a whole percent: 0.456 shows "45".
-            float displayProgress1 = async.progress * 100;
-            int u1 = (int)displayProgress1;
-            percentageLabel.text = u1.ToString();
+            percentageLabel.text = ((int)(async.progress * 100)).ToString();
             filler.fillAmount = async.progress;
             yield return 0;
         }

@@ -33,8 +33,7 @@ public class modeSelector_lvl7 : MonoBehaviour {
         selectedLevelNo = PlayerPrefs.GetInt("SelectedLevel", 1);
         EnableAppropriateScript(selectedLevelNo);
 
-        float soundValue = PlayerPrefs.GetFloat("SoundValue", 1.0f);
-        AudioListener.volume = soundValue;
+        AudioListener.volume = PlayerPrefs.GetFloat("SoundValue", 1.0f);
 
     }
 	#endregion
