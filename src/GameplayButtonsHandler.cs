@@ -15,14 +15,14 @@ public class GamePlayButtonsHandler : MonoBehaviour
     private float m_Timer;
     private Coroutine m_FillBarRoutine;
 
-    GameObject menuHandler;
+    GameObject handler;
     SoundPlayerScript soundObj;
 
     void Awake()
     {
         // Requires a scene object named "Handler" that carries SoundPlayerScript.
-        menuHandler = GameObject.Find("Handler");
-        soundObj = menuHandler.GetComponent<SoundPlayerScript>();
+        handler = GameObject.Find("Handler");
+        soundObj = handler.GetComponent<SoundPlayerScript>();
     }
 
    

@@ -8,7 +8,7 @@ public class LockerUnlockerChecker : MonoBehaviour {
     int noOfClearedLevelForMode1;
     public GameObject[] alLLocksForModeOne;
 
-    GameObject lvlHandler;
+    GameObject menuHandler;
     SoundPlayerScript soundObj;
     
 
@@ -23,8 +23,8 @@ public class LockerUnlockerChecker : MonoBehaviour {
         noOfClearedLevelForMode1 = PlayerPrefs.GetInt("NoOfLevelsClearedForModeOne", 0);
         DisbaleAllClearLevelsLockForModeOne(noOfClearedLevelForMode1);
 
-        lvlHandler = GameObject.Find("MenuHandler");
-        soundObj = lvlHandler.GetComponent<SoundPlayerScript>();
+        menuHandler = GameObject.Find("MenuHandler");
+        soundObj = menuHandler.GetComponent<SoundPlayerScript>();
 
 	}
 	

@@ -16,7 +16,7 @@ public class ScoreScript : MonoBehaviour
 	public bool isMissionFailed;
 	public bool isMissionComplete;
 	GameObject playerObj;
-	GameObject objFinder;
+	GameObject lvlHandler;
 	GameObject HudPanell;
 	GameObject MissionCompletePanel;
 	GameObject FailedPanel;
@@ -80,17 +80,17 @@ public class ScoreScript : MonoBehaviour
 		/*********************************Sound Handling*************************************************/
 		SpecificStatusChecker(loadedSceneNumber);
 
-		objFinder = GameObject.Find("LevelHandler");
+		lvlHandler = GameObject.Find("LevelHandler");
 
-		HudPanell = objFinder.GetComponent<LevelHandler>().HudPanel;
-		MissionCompletePanel = objFinder.GetComponent<LevelHandler>().MissionCompletePanel;
-		FailedPanel = objFinder.GetComponent<LevelHandler>().FailedPanel;
-		playerObj = objFinder.GetComponent<LevelHandler>().player;
-		gunView = objFinder.GetComponent<LevelHandler>().gunView;
-		allWeapons = objFinder.GetComponent<LevelHandler>().myAllWeapons;
+		HudPanell = lvlHandler.GetComponent<LevelHandler>().HudPanel;
+		MissionCompletePanel = lvlHandler.GetComponent<LevelHandler>().MissionCompletePanel;
+		FailedPanel = lvlHandler.GetComponent<LevelHandler>().FailedPanel;
+		playerObj = lvlHandler.GetComponent<LevelHandler>().player;
+		gunView = lvlHandler.GetComponent<LevelHandler>().gunView;
+		allWeapons = lvlHandler.GetComponent<LevelHandler>().myAllWeapons;
         my_gun = allWeapons[0];
 		AdMob.requestInterstital(UtilityClass.android_Interstitial_ID,UtilityClass.IOS_Interstitial_ID);
-		soundObj = objFinder.GetComponent<SoundPlayerScript>();
+		soundObj = lvlHandler.GetComponent<SoundPlayerScript>();
 
 
 	} // Update is called once per frame
