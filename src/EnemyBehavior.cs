@@ -124,9 +124,9 @@ public class EnemyBehavior : MonoBehaviour {
 		else{
 		
 			// Only 5 of 4..7 resumes walking, so walkers stop about three times in four.
-			int k = Random.Range(4,8);
+			int rand = Random.Range(4,8);
 
-			if(k==5){
+			if(rand==5){
 
 				agent.speed = speed;
 

@@ -26,12 +26,12 @@ public class EnemyGenerator_lvl7 : MonoBehaviour {
 
 	void CivilianGenerator(){
 
-		GameObject[] c = GameObject.FindGameObjectsWithTag ("Civilian");
+		GameObject[] civilians = GameObject.FindGameObjectsWithTag ("Civilian");
 		// Range excludes 7, so values are 4 to 6 and the target appears with about one chance in
 		// three per tick.
-		int busch = Random.Range (4,7);
+		int rand = Random.Range (4,7);
 
-		if (busch == 5 && isTargetGenerated == false) {
+		if (rand == 5 && isTargetGenerated == false) {
 			target.SetActive(true);
 			Invoke("DeleteDummyNow",1f);
 			isTargetGenerated = true;
@@ -40,7 +40,7 @@ public class EnemyGenerator_lvl7 : MonoBehaviour {
 
 
 			// Caps live civilians by counting tagged objects each tick.
-			if (c.Length < maximumLenght) {
+			if (civilians.Length < maximumLenght) {
 
 				Instantiate (civilian [Random.Range (0, civilian.Length)], genPoint.transform.position, Quaternion.identity);
 			}

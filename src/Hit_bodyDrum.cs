@@ -43,25 +43,25 @@ public class Hit_bodyDrum : AS_BulletHiter
 
 			// Every collider within DamagRedius of the impact point is checked, so one drum can
 			// kill several targets.
-			Collider[] s = Physics.OverlapSphere(hit.point, DamagRedius);
+			Collider[] colliders = Physics.OverlapSphere(hit.point, DamagRedius);
 			
-			foreach (Collider t in s) {
+			foreach (Collider collider in colliders) {
 
 				isHit = true;
 				
-				if (t.transform.root.tag == "my_target") {
+				if (collider.transform.root.tag == "my_target") {
 
-					print(t.transform.name);
+					print(collider.transform.name);
 					
 					Destroy (bullet);
 					
 					
 					// Only colliders carrying Status die; other parts of a target tagged my_target
 					// are skipped.
-					if(t.transform.gameObject.GetComponent<Status>())
+					if(collider.transform.gameObject.GetComponent<Status>())
 					{
 						
-						t.transform.gameObject.GetComponent<Status>().DeathByBlast();
+						collider.transform.gameObject.GetComponent<Status>().DeathByBlast();
 						
 						
 					}

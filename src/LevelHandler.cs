@@ -329,24 +329,24 @@ public class LevelHandler : MonoBehaviour {
     {
         // Reads the tag at every press, so targets spawned since the last press are also changed.
         target_tag = scoreObj.TargetTag;
-        GameObject[] points = GameObject.FindGameObjectsWithTag(target_tag);
+        GameObject[] targets = GameObject.FindGameObjectsWithTag(target_tag);
         
         if(!isEagleEyeVisible)
         {
-            for (int i = 0; i < points.Length; i++)
+            for (int i = 0; i < targets.Length; i++)
             {
-                Renderer[] r = points[i].GetComponentsInChildren<Renderer>();
-                for (int j = 0; j < r.Length; j++)
-                    r[j].material.shader = EagleEyeShader;
+                Renderer[] renderers = targets[i].GetComponentsInChildren<Renderer>();
+                for (int j = 0; j < renderers.Length; j++)
+                    renderers[j].material.shader = EagleEyeShader;
             }
         }
         else
         {
-            for (int i = 0; i < points.Length; i++)
+            for (int i = 0; i < targets.Length; i++)
             {
-                Renderer[] r = points[i].GetComponentsInChildren<Renderer>();
-                for (int j = 0; j < r.Length; j++)
-                    r[j].material.shader = NormalShader;
+                Renderer[] renderers = targets[i].GetComponentsInChildren<Renderer>();
+                for (int j = 0; j < renderers.Length; j++)
+                    renderers[j].material.shader = NormalShader;
             }
         }
         // The flag flips even when no object has the tag, so the next press does the opposite

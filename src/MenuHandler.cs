@@ -16,7 +16,7 @@ public class MenuHandler : MonoBehaviour {
     public Slider music_slider;
 
     public GameObject[] allAnimals;
-    public   static int selectedDinoNumber=1;
+    public   static int selectedLevelNumber=1;
 
     public GameObject MainMenuButtonPanel;
     public GameObject ExitDialogPanel;
@@ -55,7 +55,7 @@ public class MenuHandler : MonoBehaviour {
 	#region Building in Function
 	// Use this for initialization
 	void Start () {
-        selectedDinoNumber = 1;
+        selectedLevelNumber = 1;
         SplashScript.isMenuShown = true;
         lockerObj = GetComponent<LockerUnlockerChecker>();
         allLocksDareHunt = lockerObj.alLLocksForModeOne;
@@ -66,7 +66,7 @@ public class MenuHandler : MonoBehaviour {
         {
             MainMenuButtonPanel.SetActive(false);
             int selectedLvl = PlayerPrefs.GetInt("SelectedLevel", 1);
-            selectedDinoNumber = selectedLvl;
+            selectedLevelNumber = selectedLvl;
 
         } 
 
@@ -211,17 +211,17 @@ public class MenuHandler : MonoBehaviour {
     {
         // The button's GameObject name must be a whole number starting at 1; any other name throws
         // in int.Parse.
-        int dino_num = int.Parse(g.name);
+        int levelNumber = int.Parse(g.name);
         soundObj.PlayButtonClickSound();
         // An active lock object means the level is locked; the index is the level number minus
         // one.
-        if (!allLocksDareHunt[dino_num - 1].activeInHierarchy)
+        if (!allLocksDareHunt[levelNumber - 1].activeInHierarchy)
         {
-            selectedDinoNumber = dino_num;
+            selectedLevelNumber = levelNumber;
             SelectHunt();
         }
         else
-            print("Locked" + dino_num);
+            print("Locked" + levelNumber);
     }
     #endregion
     #region Select Hunt button
@@ -242,8 +242,8 @@ public class MenuHandler : MonoBehaviour {
     {
         // Sequence_Scene_number is indexed by level minus one and needs an entry for every
         // selectable level.
-        PlayerPrefs.SetInt("SelectedSceneNumber", Sequence_Scene_number[selectedDinoNumber-1]);
-        PlayerPrefs.SetInt("SelectedLevel", selectedDinoNumber);
+        PlayerPrefs.SetInt("SelectedSceneNumber", Sequence_Scene_number[selectedLevelNumber-1]);
+        PlayerPrefs.SetInt("SelectedLevel", selectedLevelNumber);
 
 
         AdMob.displayInterstital();
