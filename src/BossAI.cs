@@ -12,10 +12,10 @@ public class BossAI : MonoBehaviour {
 	public string PointsTag ;
 	public GameObject finalDestination ; 
 	public string myTag ;
-	private Animator  anim1;
+	private Animator  anim;
 	// Use this for initialization
 	void Awake () {
-		anim1 = GetComponent<Animator>();
+		anim = GetComponent<Animator>();
 		
 		// PointsTag must match at least one object here, or the random pick fails.
 		patrolingPoinsts = GameObject.FindGameObjectsWithTag(PointsTag) ;
@@ -24,7 +24,7 @@ public class BossAI : MonoBehaviour {
 		agent = transform.root.GetComponent<NavMeshAgent>();
 		agent.speed = speed;
 		agent.destination = patrolingPoinsts[Random.Range(0, patrolingPoinsts.Length)].transform.position ;
-		anim1.SetBool("isWalk",true);
+		anim.SetBool("isWalk",true);
 	}
 	void Start () {
 	
@@ -37,7 +37,7 @@ public class BossAI : MonoBehaviour {
 		// Within 3 units, the boss halts and starts its meeting animation.
 		if(agent.remainingDistance < 3)
 		{
-			anim1.SetBool("isStartMeeting",true);
+			anim.SetBool("isStartMeeting",true);
 			agent.speed =0 ;
 		}
 		// Only a boss whose root tag equals myTag counts down and then charges.
@@ -47,8 +47,8 @@ public class BossAI : MonoBehaviour {
 			if(timeToWait <= 0)
 			{
 				agent.destination = finalDestination.transform.position ;
-				anim1.SetBool("isAttack" ,true);
-				anim1.SetBool("isWalk",true);
+				anim.SetBool("isAttack" ,true);
+				anim.SetBool("isWalk",true);
 				agent.speed = runSpeed ;
 			}
 

@@ -28,9 +28,9 @@ public class CivilianBehavior : MonoBehaviour {
 					
 					attackAnimationName;
 	
-	private Animator anim_tor;
+	private Animator anim;
 
-    private Animation anim_ion;
+    private Animation animation;
 	
 	public GameObject animatorObj;
 	
@@ -52,9 +52,9 @@ public class CivilianBehavior : MonoBehaviour {
 		else
 		{
 			if(anim_type==AnimationType.Animator_enemy)
-			   anim_tor=animatorObj.GetComponent<Animator>();
+			   anim=animatorObj.GetComponent<Animator>();
 			else
-			   anim_ion=animatorObj.GetComponent<Animation>();		
+			   animation=animatorObj.GetComponent<Animation>();		
 		
 			patrolingPoinsts = GameObject.FindGameObjectsWithTag(PointsTag);
 			agent=transform.root.GetComponent<NavMeshAgent>();
@@ -67,9 +67,9 @@ public class CivilianBehavior : MonoBehaviour {
 			if(enemy_Type==EnemyType.WalkingEnemy){
 				
 				if(anim_type==AnimationType.Animator_enemy)
-					anim_tor.SetBool("isWalk",true);
+					anim.SetBool("isWalk",true);
 				else
-					anim_ion.CrossFade(walkAnimationName);
+					animation.CrossFade(walkAnimationName);
 				// The first switch comes 7 to 12 seconds in, then repeats every 5 to 14 seconds.
 				InvokeRepeating("SwitchinhAnimationForWalking",Random.Range(7,13),Random.Range(5,15));
 			}
@@ -93,9 +93,9 @@ public class CivilianBehavior : MonoBehaviour {
 			if(timeToWait<=0)
 			{
 			  if(anim_type==AnimationType.Animator_enemy)
-				anim_tor.SetBool("isAttack",true);
+				anim.SetBool("isAttack",true);
 			  else
-                anim_ion.CrossFade(runAnimationName); 
+                animation.CrossFade(runAnimationName); 
 			  // Speed is set again every frame once the wait has run out; the value stays at twice
 			  // the base speed.
 			  agent.speed=speed*2f;
@@ -121,9 +121,9 @@ public class CivilianBehavior : MonoBehaviour {
 			{
 			   agent.speed=speed;
 			   if(anim_type==AnimationType.Animator_enemy)
-				 anim_tor.SetBool("isWalk",true);
+				 anim.SetBool("isWalk",true);
 			    else
-				 anim_ion.CrossFade(walkAnimationName);
+				 animation.CrossFade(walkAnimationName);
 			}
 		}  
 	}

@@ -20,8 +20,8 @@ public class EscapingAILevel2 : MonoBehaviour
     public string myTag;
     public string runAnimationName;
 
-    Animator anim1;
-    Animation anim2;
+    Animator anim;
+    Animation animation;
     GameObject lvlHandler;
     ScoreScript scoreObj;
 
@@ -42,14 +42,14 @@ public class EscapingAILevel2 : MonoBehaviour
 
         if (anim_Type == AnimType.Anim_Animator)
         {
-            anim1 = GetComponent<Animator>();
-            anim1.SetBool("isAttack", true);
+            anim = GetComponent<Animator>();
+            anim.SetBool("isAttack", true);
         }
 
         if (anim_Type == AnimType.Anim_Animation)
         {
-            anim2 = GetComponent<Animation>();
-            anim2.Play(runAnimationName);
+            animation = GetComponent<Animation>();
+            animation.Play(runAnimationName);
         }
 
 
@@ -76,7 +76,7 @@ public class EscapingAILevel2 : MonoBehaviour
             else if (anim_Type == AnimType.Anim_Animation)
             {
               
-                anim2.CrossFade(runAnimationName);
+                animation.CrossFade(runAnimationName);
             }
 
             scoreObj.isMissionFailed = true;

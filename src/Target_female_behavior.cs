@@ -28,9 +28,9 @@ public class Target_female_behavior : MonoBehaviour {
 					
 					attackAnimationName;
 	
-	private Animator anim_tor;
+	private Animator anim;
 
-    private Animation anim_ion;
+    private Animation animation;
 	
 	public GameObject animatorObj;
 
@@ -60,9 +60,9 @@ public class Target_female_behavior : MonoBehaviour {
 		else
 		{
 			if(anim_type==AnimationType.Animator_enemy)
-			   anim_tor=animatorObj.GetComponent<Animator>();
+			   anim=animatorObj.GetComponent<Animator>();
 			else
-			   anim_ion=animatorObj.GetComponent<Animation>();		
+			   animation=animatorObj.GetComponent<Animation>();		
 		
 			// PointsTag must match at least one object, otherwise the Random.Range index below has
 			// nothing to pick from.
@@ -77,9 +77,9 @@ public class Target_female_behavior : MonoBehaviour {
 			if(enemy_Type==EnemyType.WalkingEnemy){
 				
 				if(anim_type==AnimationType.Animator_enemy)
-					anim_tor.SetBool("isWalk",true);
+					anim.SetBool("isWalk",true);
 				else
-					anim_ion.CrossFade(walkAnimationName);
+					animation.CrossFade(walkAnimationName);
 				// The first switch comes 7 to 12 seconds in, then repeats every 5 to 14 seconds;
 				// both values are rolled once here.
 				InvokeRepeating("SwitchinhAnimationForWalking",Random.Range(7,13),Random.Range(5,15));
@@ -105,9 +105,9 @@ public class Target_female_behavior : MonoBehaviour {
 			if(timeToWait<=0)
 			{
 			  if(anim_type==AnimationType.Animator_enemy)
-				anim_tor.SetBool("isAttack",true);
+				anim.SetBool("isAttack",true);
 			  else
-                anim_ion.CrossFade(runAnimationName); 
+                animation.CrossFade(runAnimationName); 
 			  agent.speed=speed*2f;
 			}
 		}		
@@ -139,9 +139,9 @@ public class Target_female_behavior : MonoBehaviour {
 			{
 			   agent.speed=speed;
 			   if(anim_type==AnimationType.Animator_enemy)
-				 anim_tor.SetBool("isWalk",true);
+				 anim.SetBool("isWalk",true);
 			    else
-				 anim_ion.CrossFade(walkAnimationName);
+				 animation.CrossFade(walkAnimationName);
 			}
 		}  
 	}
