@@ -37,7 +37,7 @@ public class SplashScript : MonoBehaviour
         }
         
         value = 0;
-        StartCoroutine(LoadLevel1());
+        StartCoroutine(LoadSelectedScene());
     }
 
     // Update is called once per frame
@@ -46,7 +46,7 @@ public class SplashScript : MonoBehaviour
 
     }
 
-    IEnumerator LoadLevel1()
+    IEnumerator LoadSelectedScene()
     {
         // The target is the current build index plus the offset. For example, a splash at 0 with
         // offset 1 loads scene 1.

@@ -104,11 +104,11 @@ public class levelClicker : MonoBehaviour
             Increment = Increment + 0.03f;
             }
 
-        this.Mover(this.name);
+        this.ChangeLevelPicture(this.name);
     }
     
 
-    void Mover(string btnName)
+    void ChangeLevelPicture(string btnName)
     {
         soundObj.PlayButtonClickSound();
         if (btnName == "btnRight")
@@ -181,7 +181,7 @@ public class levelClicker : MonoBehaviour
 
     }
 
-    void NN()
+    void LoadSelectedLevel()
     {
 
         print("Selected Level Num"+selectedLvlNumber);

@@ -12,11 +12,11 @@ public class showingAd : MonoBehaviour {
             AdMob.requestInterstital(UtilityClass.android_Interstitial_ID, UtilityClass.IOS_Interstitial_ID);
             InvokeRepeating("ShowIngAdmob",1,0.5f);
             // If no ad shows within 6 seconds, polling stops and the splash starts anyway.
-            Invoke("NN",6);
+            Invoke("EnableSplash",6);
         }
-        else Invoke("NN",1);
+        else Invoke("EnableSplash",1);
     }
-    void NN()
+    void EnableSplash()
     {
        CancelInvoke("ShowIngAdmob");
        isAdShow = true;
@@ -37,8 +37,8 @@ public class showingAd : MonoBehaviour {
         {
             AdMob.displayInterstital();
             CancelInvoke("ShowIngAdmob");
-            CancelInvoke("NN");
-            Invoke("NN", 2);
+            CancelInvoke("EnableSplash");
+            Invoke("EnableSplash", 2);
             isAdShow = true;
         }
         else AdMob.requestInterstital(UtilityClass.android_Interstitial_ID, UtilityClass.IOS_Interstitial_ID);
