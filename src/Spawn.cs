@@ -24,9 +24,9 @@ public class Spawn : MonoBehaviour {
     private void CarGene()
     {
 
-        GameObject myCars = Instantiate(CarPrefabs[UnityEngine.Random.Range(0, CarPrefabs.Length)], transform.position, transform.rotation);
+        GameObject car = Instantiate(CarPrefabs[UnityEngine.Random.Range(0, CarPrefabs.Length)], transform.position, transform.rotation);
 
-        myCars.GetComponent<AnimalController>().runSpeed = UnityEngine.Random.Range(min_speedVal, max_speed_val);
+        car.GetComponent<AnimalController>().runSpeed = UnityEngine.Random.Range(min_speedVal, max_speed_val);
    
 
     }
